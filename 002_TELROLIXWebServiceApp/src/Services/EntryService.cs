@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Xml;
-using TELROLIX.WebServiceApp.TelrolixEntryWebService;
+using TELROLIX.SubmitShipment.TELROLIX_WebShipment;
+using TelrolixEntryWebService = TELROLIX.SubmitShipment.TELROLIX_WebShipment;
 
 namespace TELROLIX.WebServiceApp.Services
 {

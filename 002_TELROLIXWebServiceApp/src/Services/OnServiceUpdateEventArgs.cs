@@ -4,6 +4,8 @@ using System.Xml;
 
 namespace TELROLIX.WebServiceApp.Services
 {
+    public delegate void OnServiceUpdateHandler(object sender, OnServiceUpdateEventArgs e);
+
     /// <summary>
     /// Carries the full request set and the responses received so far; Responses grows by one per
     /// successful call.

@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Xml;
 using TELROLIX.WebServiceApp.Services;
 using TELROLIX.WebServiceApp.Properties;
+using TelrolixEntryWebService = TELROLIX.SubmitShipment.TELROLIX_WebShipment;
 
 namespace TELROLIX.WebServiceApp.UserControls
 {

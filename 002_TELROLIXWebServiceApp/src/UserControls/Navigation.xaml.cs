@@ -4,6 +4,8 @@ using System.Windows.Controls;
 
 namespace TELROLIX.WebServiceApp.UserControls
 {
+    public delegate void OnNavigationUpdateEventHandler(object sender, OnNavigationUpdateEventArgs e);
+
     public class OnNavigationUpdateEventArgs : EventArgs 
     {
         public string ServiceName {get;set;}

@@ -2,6 +2,8 @@ using System;
 
 namespace TELROLIX.WebServiceApp.UserControls
 {
+    public delegate void OnEnvironmentUpdateEventHandler(object sender, OnEnvironmentUpdateEventArgs e);
+
     /// <summary>
     /// Passes the chosen environment's base URL and display name to listeners.
     /// </summary>
