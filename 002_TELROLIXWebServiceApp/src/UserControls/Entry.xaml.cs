@@ -161,14 +161,14 @@ namespace TELROLIX.WebServiceApp.UserControls
         private void LoadProgressView()
         {
             XmlDocumentFactory factory = new XmlDocumentFactory();
-            // On a read error Requests keeps its earlier value, so a previous run's requests can
-            // be sent again.
+            // On a read error Requests is cleared, so no earlier run's requests are sent again.
             try
             {
                 Requests = factory.GetList(ucFileSelection.GetFiles(), "TestShipment", ucFileSelection.IsTest());
             }
             catch
             {
+                Requests = null;
                 MessageBox.Show("XML read error.  The file(s) specified were not all valid XML files.");
             }
 
