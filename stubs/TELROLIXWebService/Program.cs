@@ -18,6 +18,7 @@ namespace TELROLIX.WebServiceStandIn
         static readonly XNamespace Soap = "http://schemas.xmlsoap.org/soap/envelope/";
         static readonly XNamespace Entry = "http://services.myuts.net/";
         static readonly XNamespace Rates = "http://services.rates.example/";
+        const decimal AccessorialCharge = 25m;
         static int Orders;
 
         /// <summary>Usage: TELROLIXWebService.exe [prefix], by default http://localhost:8731/.</summary>
@@ -106,11 +107,11 @@ namespace TELROLIX.WebServiceStandIn
                 int order = Interlocked.Increment(ref Orders);
                 string bol = string.Format("BOL{0:D6}", order);
                 int transitDays = TransitDays(weight);
-                decimal baseCharge = Math.Round(weight * 0.25m, 2);
-                decimal fsc = Math.Round(baseCharge * 0.18m, 2);
+                decimal baseCharge = BaseCharge(weight);
+                decimal fsc = Fsc(baseCharge);
                 string[] accessorials = shipment.Descendants().Where(e => e.Name.LocalName == "Accessorial")
                     .Select(e => e.Value.Trim()).ToArray();
-                decimal accessorialCharges = accessorials.Length * 25m;
+                decimal accessorialCharges = accessorials.Length * AccessorialCharge;
                 shipments.Add(new XElement(Entry + "Shipment",
                     new XElement(Entry + "ResponseCode", 0),
                     new XElement(Entry + "ResponseMessage", test ? "Test shipment accepted, not booked." : "Shipment accepted."),
@@ -123,7 +124,7 @@ namespace TELROLIX.WebServiceStandIn
                     new XElement(Entry + "PONumber", po),
                     new XElement(Entry + "BolNumber", bol),
                     new XElement(Entry + "Accessorials", accessorials.Select(type => new XElement(Entry + "Accessorial",
-                        new XElement(Entry + "Type", type), new XElement(Entry + "Charge", Money(25m))))),
+                        new XElement(Entry + "Type", type), new XElement(Entry + "Charge", Money(AccessorialCharge))))),
                     new XElement(Entry + "Charges",
                         new XElement(Entry + "Base", Money(baseCharge)),
                         new XElement(Entry + "FSC", Money(fsc)),
@@ -139,14 +140,14 @@ namespace TELROLIX.WebServiceStandIn
         {
             decimal weight = Weight(request.Root);
             bool failed = weight <= 0;
-            decimal baseCharge = Math.Round(weight * 0.25m, 2);
+            decimal baseCharge = BaseCharge(weight);
             return new XElement(Rates + "GetRateEstimateReturnObjectResponse",
                 new XElement(Rates + "GetRateEstimateReturnObjectResult",
                     new XElement(Rates + "ResponseCode", failed ? 1 : 0),
                     new XElement(Rates + "ResponseMessage", failed ? "Weight must be a positive number."
                         : IsTest(request) ? "Test estimate." : "Estimate."),
                     new XElement(Rates + "TransitDays", failed ? 0 : TransitDays(weight)),
-                    new XElement(Rates + "Net", Money(failed ? 0 : baseCharge + Math.Round(baseCharge * 0.18m, 2)))));
+                    new XElement(Rates + "Net", Money(failed ? 0 : baseCharge + Fsc(baseCharge)))));
         }
 
         static string Value(XElement element, string name)
@@ -169,6 +170,16 @@ namespace TELROLIX.WebServiceStandIn
         static int TransitDays(decimal weight)
         {
             return 1 + (int)Math.Min(weight / 2000, 4);
+        }
+
+        static decimal BaseCharge(decimal weight)
+        {
+            return Math.Round(weight * 0.25m, 2);
+        }
+
+        static decimal Fsc(decimal baseCharge)
+        {
+            return Math.Round(baseCharge * 0.18m, 2);
         }
 
         static string Money(decimal amount)
