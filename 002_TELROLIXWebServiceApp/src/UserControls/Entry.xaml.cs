@@ -191,6 +191,7 @@ namespace TELROLIX.WebServiceApp.UserControls
                 { };
                 tcSteps.Dispatcher.Invoke(System.Windows.Threading.DispatcherPriority.Render, action);
 
+                Responses = null;
                 Service = new EntryService(new TelrolixEntryWebService.WebShipmentService(), GetServiceUrl(), Requests);
                 Service.OnServiceUpdated += new OnServiceUpdateHandler(OnService_Update);
                 Service.OnServiceGenericError += new OnServiceGenericErrorHandler(OnService_GenericFailure);
@@ -202,7 +203,7 @@ namespace TELROLIX.WebServiceApp.UserControls
                 // returned to file selection.
                 btnNext.Visibility = Visibility.Visible;
             }
-            else
+            else if (Requests != null)
             {
                 MessageBox.Show("No files selected.  Request .xml files are required in order to run the web service.");
             }

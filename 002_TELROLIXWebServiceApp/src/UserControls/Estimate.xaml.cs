@@ -200,8 +200,7 @@ namespace TELROLIX.WebServiceApp.UserControls
             
             try
             {
-                // Any read or parse failure leaves Requests null. That null also routes to the
-                // else branch below.
+                // Any read or parse failure leaves Requests null, and only its own message is shown.
                 Requests = f.GetList(ucFileSelection.GetFiles(), "TestShipment", ucFileSelection.IsTest());
             }
             catch
@@ -232,6 +231,7 @@ namespace TELROLIX.WebServiceApp.UserControls
                 Action EmptyDelegate = delegate() { };
                 tcSteps.Dispatcher.Invoke(DispatcherPriority.Render, EmptyDelegate);
 
+                Responses = null;
                 Service = new TELROLIX.WebServiceApp.Services.EstimateService(
                                     new TelrolixEstimateWebService.RateEstimateService(),
                                         GetServiceUrl(), Requests);
@@ -243,7 +243,7 @@ namespace TELROLIX.WebServiceApp.UserControls
                 //enable next button
                 btnNext.Visibility = Visibility.Visible;
             }
-            else
+            else if (Requests != null)
             {
                 MessageBox.Show("No files selected.  Request .xml files are required in order to run the web service.");
             }
@@ -260,8 +260,8 @@ namespace TELROLIX.WebServiceApp.UserControls
             btnNew.Visibility = Visibility.Visible;
      
             ucHeader.SetHeader("Results Below");
-            // Responses stays null if no update arrived. DisplayResults treats null as an empty
-            // list.
+            // Responses stays null if no update arrived in this run. DisplayResults treats null as
+            // an empty list.
             ucResults.DisplayResults(Requests, Responses); //service has been run and results are ready to be displayed
             tiResults.IsSelected = true;
         }
