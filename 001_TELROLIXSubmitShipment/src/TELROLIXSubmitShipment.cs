@@ -100,10 +100,8 @@ namespace TELROLIX.SubmitShipment
         /// </returns>
         static XDocument SubmitRequest(XmlDocument request)
         {
-            XDocument response = null;
-
             TELROLIXServiceWrapper telrolixServiceWrapper = new TELROLIXServiceWrapper();
-            response = telrolixServiceWrapper.SubmitTELROLIXShipment(request);
+            XDocument response = telrolixServiceWrapper.SubmitTELROLIXShipment(request);
 
             // The response is parsed for reporting before it is returned, so parse output appears
             // even when no response file is written.

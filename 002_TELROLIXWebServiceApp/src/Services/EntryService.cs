@@ -46,7 +46,6 @@ namespace TELROLIX.WebServiceApp.Services
                 TelrolixEntryWebService.TELROLIX telrolix;
                 foreach (XmlDocument request in Requests)
                 {
-                    telrolix = null;
                     telrolix = Service.SubmitWebShipment_ReturnObject(request);
 
                     // A null result adds no response and raises no update, so Responses can end up

@@ -35,7 +35,6 @@ namespace TELROLIX.WebServiceApp.Services
                 RateEstimate rateEstimate;
                 foreach (XmlDocument request in Requests)
                 {
-                    rateEstimate = null;
                     rateEstimate = Service.GetRateEstimateReturnObject(request);
 
                     // Null results are skipped silently, which can leave fewer responses than

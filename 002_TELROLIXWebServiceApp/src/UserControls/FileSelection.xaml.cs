@@ -30,7 +30,7 @@ namespace TELROLIX.WebServiceApp.UserControls
         private void btnSelectDirectory_Click(object sender, RoutedEventArgs e)
         {
             System.Windows.Forms.FolderBrowserDialog dialog = new System.Windows.Forms.FolderBrowserDialog();
-            System.Windows.Forms.DialogResult result = dialog.ShowDialog();
+            dialog.ShowDialog();
 
             // A new dialog starts with an empty SelectedPath, so Cancel leaves the current text
             // unchanged.

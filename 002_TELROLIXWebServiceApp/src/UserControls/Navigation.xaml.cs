@@ -63,7 +63,7 @@ namespace TELROLIX.WebServiceApp.UserControls
                 {
                    
                         Button navButton = (Button)item;
-                        if ((Button)item == button)
+                        if (navButton == button)
                         {
                             navButton.IsEnabled = false;
                         }

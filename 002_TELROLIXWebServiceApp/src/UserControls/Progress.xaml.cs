@@ -53,7 +53,7 @@ namespace TELROLIX.WebServiceApp.UserControls
         /// </summary>
         private int GetPercentage()
         {
-            return (int)(((double)Index / (double)MaximumNumber) * 100);
+            return (int)(((double)Index / MaximumNumber) * 100);
         }
     }
 }

@@ -58,8 +58,7 @@ namespace TELROLIX.WebServiceApp.UserControls
         {
             if (Properties.Settings.Default.IsClientMode)
             {
-                int nonClientStep = step - 1;
-                return String.Format("0{0}", nonClientStep);
+                return String.Format("0{0}", step - 1);
             }
             else return String.Format("0{0}", step);
         }
