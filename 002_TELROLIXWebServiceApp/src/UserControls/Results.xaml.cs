@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Xml;
 using System.IO;
-using System.Text;
 using System.Xml.Linq;
 
 namespace TELROLIX.WebServiceApp.UserControls
