@@ -196,12 +196,12 @@ namespace TELROLIX.WebServiceApp.UserControls
         private void LoadProgressView()
         {
             //create the request used for service
-            XmlDocumentFactory f = new XmlDocumentFactory();
+            XmlDocumentFactory factory = new XmlDocumentFactory();
             
             try
             {
                 // Any read or parse failure leaves Requests null, and only its own message is shown.
-                Requests = f.GetList(ucFileSelection.GetFiles(), "TestShipment", ucFileSelection.IsTest());
+                Requests = factory.GetList(ucFileSelection.GetFiles(), "TestShipment", ucFileSelection.IsTest());
             }
             catch
             {
